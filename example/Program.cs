@@ -1,6 +1,5 @@
-// The start: plays Unity's part for the scripts in src/. It builds the scene and calls each Start,
-// then reads standard input: "touch x y dx dy [x y dx dy ...]" runs one frame with those touches,
-// "<method> <argument>" sends that message to AnimationPlay.
+// The start: plays Unity's part for the scripts in src/. Each input line is one frame, "touch x y dx dy
+// [x y dx dy ...]", or a message to AnimationPlay, "<method> <argument>".
 using System;
 using System.Collections;
 using System.Linq;
@@ -28,8 +27,7 @@ for (string line; (line = Console.ReadLine()) != null; )
 		Console.WriteLine(Place(GameObject.Find(words[1] + "(Clone)")));
 }
 
-// The scene as Unity would hold it: the camera with its scripts, the target where the trainer
-// stands, and the object with AnimationPlay.
+// The scene as Unity would hold it, each Start called before the first frame.
 public class Scene
 {
 	public readonly GameObject mainCamera = new GameObject("Main Camera");
@@ -49,7 +47,7 @@ public class Scene
 		animationPlay.Start();
 	}
 
-	// One frame whose touches, x y dx dy each and all in phase Moved, are these: Update, then LateUpdate.
+	// One frame, its touches x y dx dy in phase Moved: Update, then LateUpdate.
 	public void Frame(params float[] touches)
 	{
 		Input.touches = touches.Chunk(4).Select(touch => new Touch { position = new Vector2(touch[0], touch[1]), deltaPosition = new Vector2(touch[2], touch[3]), phase = TouchPhase.Moved }).ToArray();

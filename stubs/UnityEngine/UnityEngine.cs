@@ -1,6 +1,5 @@
-// A stand-in for the Unity engine, not Unity itself: only the members that the scripts in src/ call
-// and the few that the host (example/, tests/) looks through, so that the scripts build and run here.
-// The vector and rotation maths are handed to System.Numerics, the placeholder assets' YAML to YamlDotNet.
+// A stand-in for the Unity engine, not Unity: only the members that src/ calls and that its host looks
+// through. The vector and rotation maths go to System.Numerics, the placeholders' YAML to YamlDotNet.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -16,7 +15,6 @@ namespace UnityEngine
 	{
 		public string name;
 
-		// A copy of the GameObject with its components, named as Unity names it, at that pose.
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			var source = (GameObject)original;
@@ -71,7 +69,7 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Component
 	{
-		// Loads are done at once here, so the routine runs to its end.
+		// Loads are done at once here: the routine runs to its end.
 		public void StartCoroutine(IEnumerator routine)
 		{
 			while (routine.MoveNext()) { }
@@ -129,28 +127,21 @@ namespace UnityEngine
 
 	public static class Resources
 	{
-		// Reads the placeholder at Resources/<path>.prefab or .anim in the output; null where there is none.
 		public static ResourceRequest LoadAsync(string path)
 		{
-			var request = new ResourceRequest();
-			var file = Path.Combine(AppContext.BaseDirectory, "Resources", path);
-			var extension = new[] { ".prefab", ".anim" }.FirstOrDefault(candidate => File.Exists(file + candidate));
-			if (extension == null)
-				return request;
+			var file = new[] { ".prefab", ".anim" }.Select(extension => Path.Combine(AppContext.BaseDirectory, "Resources", path + extension)).FirstOrDefault(File.Exists);
+			if (file == null)
+				return new ResourceRequest();
 
-			// Each YAML document holds one object, e.g. "Transform: {m_LocalPosition: ...}".
+			// A document an object, e.g. "Transform: {m_LocalPosition: ...}".
 			var yaml = new YamlStream();
-			using (var reader = File.OpenText(file + extension))
-				yaml.Load(reader);
+			yaml.Load(new StringReader(File.ReadAllText(file)));
 			var objects = yaml.Documents.Select(document => (YamlMappingNode)document.RootNode)
 				.ToDictionary(node => node.Children.Keys.Single().ToString(), node => node.Children.Values.Single());
 			float Number(YamlNode node, string key) => float.Parse(node[key].ToString(), CultureInfo.InvariantCulture);
 
-			if (extension == ".anim")
-			{
-				request.asset = new AnimationClip { name = objects["AnimationClip"]["m_Name"].ToString() };
-				return request;
-			}
+			if (objects.TryGetValue("AnimationClip", out var clip))
+				return new ResourceRequest { asset = new AnimationClip { name = clip["m_Name"].ToString() } };
 			var prefab = new GameObject(objects["GameObject"]["m_Name"].ToString());
 			var position = objects["Transform"]["m_LocalPosition"];
 			var rotation = objects["Transform"]["m_LocalRotation"];
@@ -158,8 +149,7 @@ namespace UnityEngine
 			prefab.transform.rotation = new Quaternion(Number(rotation, "x"), Number(rotation, "y"), Number(rotation, "z"), Number(rotation, "w"));
 			if (objects.ContainsKey("Animation"))
 				prefab.AddComponent<Animation>();
-			request.asset = prefab;
-			return request;
+			return new ResourceRequest { asset = prefab };
 		}
 	}
 
@@ -244,7 +234,7 @@ namespace UnityEngine
 			return new Vector3(turned.X, turned.Y, turned.Z);
 		}
 
-		// The angles that Euler takes back to this rotation, each in 0..360.
+		// The angles that Euler turns back into this rotation, in 0..360.
 		public Vector3 eulerAngles => new Vector3(
 			Wrap(MathF.Asin(Math.Clamp(2 * (w * x - y * z), -1, 1))),
 			Wrap(MathF.Atan2(2 * (w * y + x * z), 1 - 2 * (x * x + y * y))),
