@@ -50,10 +50,10 @@ public class SwipeCamera : MonoBehaviour
 		var angles = objectTransform.eulerAngles;
 				
 		//Vertical Position
-		x = angles.x + xStartPosition;
-		y = angles.y;
+		y = angles.x + xStartPosition;
+		x = angles.y;
 		
-		var rotation = Quaternion.Euler(x, y, 0);
+		var rotation = Quaternion.Euler(y, x, 0);
 		// The camera sits distance units behind the target and 0.46 units up, so the orbit centres
 		// slightly above the target's pivot.
 		var position = rotation * new Vector3(0.0f, 0.46f, -distance) + target.position;

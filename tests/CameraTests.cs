@@ -60,12 +60,13 @@ public class CameraTests
 	{
 		var scene = new Scene(false);
 		scene.target.position = new Vector3(1, 0, 0);
+		// The swipe goes on from Start's pose, 15 degrees down and 0 round.
 		scene.Frame(200, 200, 10, -40);
-		AssertNear(20, 20, 0, scene.mainCamera.transform.eulerAngles);
-		AssertNear(-0.07f, 1.63f, -2.94f, scene.mainCamera.transform.position);
+		AssertNear(35, 5, 0, scene.mainCamera.transform.eulerAngles);
+		AssertNear(0.77f, 2.38f, -2.59f, scene.mainCamera.transform.position);
 		Input.touches = new[] { new Touch { deltaPosition = new Vector2(10, -40), phase = TouchPhase.Began } };
 		scene.mainCamera.GetComponent<SwipeCamera>().LateUpdate();
-		AssertNear(20, 20, 0, scene.mainCamera.transform.eulerAngles);
+		AssertNear(35, 5, 0, scene.mainCamera.transform.eulerAngles);
 	}
 
 	[Fact]
@@ -86,6 +87,6 @@ public class CameraTests
 		var scene = new Scene(false);
 		scene.target.rotation = Quaternion.Euler(0, 0, 180);
 		scene.Frame(200, 200, 10, -40);
-		AssertNear(20, 10, 0, scene.mainCamera.transform.eulerAngles);
+		AssertNear(35, 355, 0, scene.mainCamera.transform.eulerAngles);
 	}
 }
