@@ -58,8 +58,8 @@ public class AnimationPlay : MonoBehaviour
 
 	/// <summary>
 	/// Loads "Animation/&lt;name&gt;" from Resources once the request completes. SelectGender must
-	/// have set animationComponent first. The clip is registered under the requested name but
-	/// played by the clip's own name.
+	/// have set animationComponent first. The clip is registered and played under the requested
+	/// name.
 	/// </summary>
 	public virtual IEnumerator PlayAnimation(string animationName)
 	{
@@ -68,7 +68,7 @@ public class AnimationPlay : MonoBehaviour
 		
 		AnimationClip animClip = request.asset as AnimationClip;
 		animationComponent.AddClip(animClip, animationName);
-		animationComponent.Play(animClip.name);
+		animationComponent.Play(animationName);
 	}
 
 	public virtual IEnumerator ActivateEquipment(string equipmentName)
