@@ -37,8 +37,7 @@ public class AnimationPlay : MonoBehaviour
 		
 			GameObject malePrefab = maleRequest.asset as GameObject;
 			trainerModel = Instantiate(malePrefab, new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
-			Quaternion maleRotation = Quaternion.Euler(0, -90, 0);
-			trainerModel.transform.rotation = maleRotation;
+			trainerModel.transform.rotation = Quaternion.Euler(0, -90, 0);
 			animationComponent = trainerModel.GetComponent<Animation>();
 			StartCoroutine(PlayAnimation(animationName));
 		}
@@ -49,8 +48,7 @@ public class AnimationPlay : MonoBehaviour
 			
 			GameObject femalePrefab = femaleRequest.asset as GameObject;
 			trainerModel = Instantiate(femalePrefab, new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
-			Quaternion femaleRotation = Quaternion.Euler(0, -90, 0);
-			trainerModel.transform.rotation = femaleRotation;
+			trainerModel.transform.rotation = Quaternion.Euler(0, -90, 0);
 			animationComponent = trainerModel.GetComponent<Animation>();
 			StartCoroutine(PlayAnimation(animationName));
 		}
