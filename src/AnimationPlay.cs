@@ -76,6 +76,6 @@ public class AnimationPlay : MonoBehaviour
 		
 		GameObject equipmentPrefab = equipmentRequest.asset as GameObject;
 		// Equipment keeps the position and rotation stored on its prefab.
-		GameObject equipmentModel = Instantiate(equipmentPrefab, equipmentPrefab.transform.position, equipmentPrefab.transform.rotation) as GameObject;
+		Instantiate(equipmentPrefab, equipmentPrefab.transform.position, equipmentPrefab.transform.rotation);
 	}
 }
