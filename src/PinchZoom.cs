@@ -70,7 +70,7 @@ public class PinchZoom : MonoBehaviour
 	            if (cameraComponent.orthographic)
 		{
 	                // ... change the orthographic size based on the change in distance between the touches.
-	cameraComponent.orthographicSize = cameraComponent.orthographicSize + (deltaMagnitudeDiff * orthoZoomSpeed);
+	cameraComponent.orthographicSize += deltaMagnitudeDiff * orthoZoomSpeed;
 	
 	                // Make sure the orthographic size never drops below zero.
 	cameraComponent.orthographicSize = Mathf.Max(cameraComponent.orthographicSize, 0.1f);
@@ -79,7 +79,7 @@ public class PinchZoom : MonoBehaviour
 	            else
 		{
 	                // Otherwise change the field of view based on the change in distance between the touches.
-	cameraComponent.fieldOfView = cameraComponent.fieldOfView + (deltaMagnitudeDiff * perspectiveZoomSpeed);
+	cameraComponent.fieldOfView += deltaMagnitudeDiff * perspectiveZoomSpeed;
 	
 	                // Clamp the field of view to make sure it's between minZoom and maxZoom.
 	cameraComponent.fieldOfView = Mathf.Clamp(cameraComponent.fieldOfView, minZoom, maxZoom);
