@@ -1,4 +1,4 @@
-// The start: plays Unity's part for the scripts in src/. Each input line is one frame, "touch x y dx dy
+// An example that plays Unity's part for the scripts in src/. Each input line is one frame, "touch x y dx dy
 // [x y dx dy ...]", or a message to AnimationPlay, "<method> <argument>".
 using System;
 using System.Collections;
